@@ -129,6 +129,8 @@ namespace SearchUI.Models
                             this.ResultsArray[index].DisplayPath = this.ResultsArray[index].Path.Replace(sFileSystemPathRoot, string.Empty);
                             index = index + 1;
                         }
+                        Array.Sort(this.ResultsArray);
+                        this.NumberOfResults = index;
 
                         File.Delete(sResultsFile);
                     }

@@ -1,0 +1,7 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %>
+<html>
+<head><title>Error</title></head>
+<body>
+    <h1>Sorry, an error occurred while processing your request.</h1>
+</body>
+</html>
