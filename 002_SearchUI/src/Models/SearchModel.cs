@@ -59,7 +59,7 @@ namespace SearchUI.Models
                     string sResultsFile = System.IO.Path.Combine(sTempDir, guid.ToString() + ".results");
                     string sSafeTerms = (search_terms ?? string.Empty).Replace("\"", string.Empty).Replace("%", string.Empty).Replace("\r", " ").Replace("\n", " ")
                         .Replace("&", " ").Replace("|", " ").Replace("<", " ").Replace(">", " ").Replace("^", " ");
-                    p.StartInfo.Arguments = "\"" + sSafeTerms + "\" " + sResultsFile;
+                    p.StartInfo.Arguments = "\"" + sSafeTerms + "\" \"" + sResultsFile + "\"";
                     p.Start();
                     p.WaitForExit();
 
@@ -76,6 +76,7 @@ namespace SearchUI.Models
                             fsResults.Close();
                         }
                     }                  
+                    File.Delete(sResultsFile);
                     string[] search_results = sbResultLines.ToString().Split(System.Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     
                     //Depending on format, reduce the search results
@@ -131,8 +132,6 @@ namespace SearchUI.Models
                         }
                         Array.Sort(this.ResultsArray);
                         this.NumberOfResults = index;
-
-                        File.Delete(sResultsFile);
                     }
                 }
             }
