@@ -9,8 +9,8 @@ namespace SearchUI.Controllers
     {
         public ActionResult Index()
         {
-            SearchModel fooModel = new SearchModel();
-            return View(fooModel);
+            SearchModel model = new SearchModel();
+            return View(model);
         }
 
         public ActionResult About()
@@ -21,15 +21,15 @@ namespace SearchUI.Controllers
         public ActionResult RunSearch(string search_terms, string search_id, string sortBy, string reverseSort, string format)
         {
 
-            SearchUI.Models.SearchModel fooModel = new Models.SearchModel();
+            SearchModel model = new SearchModel();
             CompareField cf = CompareField.Rank;
             if (!string.IsNullOrEmpty(sortBy))
             {
                 cf = (CompareField)Enum.Parse(typeof(CompareField), sortBy, true);
             }
           
-            fooModel.RunSWISHESearch(search_terms, Request.ApplicationPath.Replace("/", string.Empty), cf, reverseSort, format);
-            return View(fooModel);
+            model.RunSWISHESearch(search_terms, Request.ApplicationPath.Replace("/", string.Empty), cf, reverseSort, format);
+            return View(model);
         }
     }
 }
