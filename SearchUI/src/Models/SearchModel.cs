@@ -29,9 +29,7 @@ namespace SearchUI.Models
                 string sDataFile = ConfigurationManager.AppSettings["XMLSearchIndex"].ToString();
                 XmlDocument oSearchIndexDoc = new XmlDocument();
                 oSearchIndexDoc.Load(sDataFile);
-                XmlElement oSearchIndexConfig = null;
-             
-                oSearchIndexConfig = oSearchIndexDoc.GetElementById(search_id);
+                XmlElement oSearchIndexConfig = oSearchIndexDoc.GetElementById(search_id);
                 
                 if (oSearchIndexConfig == null)
                 {
@@ -66,13 +64,13 @@ namespace SearchUI.Models
                     StringBuilder sbResultLines = new StringBuilder(string.Empty);
                     using (FileStream fsResults = new FileStream(sResultsFile, FileMode.Open,FileAccess.Read))
                     {
-                        using (StreamReader sw = new StreamReader(fsResults))
+                        using (StreamReader srResults = new StreamReader(fsResults))
                         {
-                            while (!sw.EndOfStream)
+                            while (!srResults.EndOfStream)
                             {
-                                sbResultLines.Append(sw.ReadLine() + System.Environment.NewLine);
+                                sbResultLines.Append(srResults.ReadLine() + System.Environment.NewLine);
                             }
-                            sw.Close();
+                            srResults.Close();
                             fsResults.Close();
                         }
                     }                  
